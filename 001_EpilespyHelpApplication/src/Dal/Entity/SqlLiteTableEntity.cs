@@ -1,0 +1,6 @@
+namespace EpilespyHelpApplication.Dal.Entity
+{
+    public class SqlLiteTableEntity
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace EpilespyHelpApplication.ViewModel.MyHistory
+{
+	public class MyHistoryDetailPageViewModel: EpilepsyPageViewModelBase
+	{
+		public MyHistoryDetailPageViewModel()
+		{
+			
+		}
+
+	}
+}
