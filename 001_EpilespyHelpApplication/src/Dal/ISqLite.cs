@@ -1,0 +1,9 @@
+using SQLite.Net;
+
+namespace EpilespyHelpApplication.Dal
+{
+    public interface ISqLite
+    {
+        SQLiteConnection GetConnection();
+    }
+}
