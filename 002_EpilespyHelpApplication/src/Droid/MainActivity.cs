@@ -1,16 +1,14 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using XLabs.Ioc;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 namespace EpilespyHelpApplication.Droid
 {
-    [Activity(Label = "EpilespyHelpApplication", Icon = "@drawable/logo", MainLauncher = false, ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    [Activity(Label = "EpilespyHelpApplication", Icon = "@drawable/logo", MainLauncher = true, ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class MainActivity : FormsAppCompatActivity
     {
         protected override void OnCreate(Bundle bundle)

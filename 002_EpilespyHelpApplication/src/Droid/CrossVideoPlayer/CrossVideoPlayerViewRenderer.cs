@@ -4,6 +4,7 @@ using Android.Widget;
 using Android.Util;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
+using EpilespyHelpApplication;
 using EpilespyHelpApplication.Droid.CrossVideoPlayer;
 
 [assembly: ExportRenderer(typeof(CrossVideoPlayerView), typeof(CrossVideoPlayerViewRenderer))]
@@ -13,7 +14,7 @@ namespace EpilespyHelpApplication.Droid.CrossVideoPlayer
 	{
 		public static new void Init() { }
 
-		protected override void OnElementChanged(ElementChangedEventArgs<View> e)
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.View> e)
 		{
 			base.OnElementChanged(e);
 

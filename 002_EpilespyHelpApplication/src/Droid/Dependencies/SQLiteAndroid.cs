@@ -4,6 +4,8 @@ using System.IO;
 using EpilespyHelpApplication.Dal;
 using SQLite.Net.Platform.XamarinAndroid;
 
+[assembly: Dependency(typeof(EpilespyHelpApplication.Droid.Dependencies.SqLiteAndroid))]
+
 namespace EpilespyHelpApplication.Droid.Dependencies {
 	public class SqLiteAndroid : ISqLite {
 		/// <summary>

@@ -7,6 +7,8 @@ using Android.Net;
 using Android.Provider;
 using Android.Content.PM;
 
+[assembly: Xamarin.Forms.Dependency(typeof(EpilespyHelpApplication.Droid.Renderer.CalendarServiceImplementation))]
+
 namespace EpilespyHelpApplication.Droid.Renderer
 {
     public class CalendarServiceImplementation : ICalendarService

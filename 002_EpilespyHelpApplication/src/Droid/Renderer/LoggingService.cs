@@ -3,6 +3,8 @@ using Android.Util;
 using EpilespyHelpApplication.Helpers;
 using EpilespyHelpApplication.Dal;
 
+[assembly: Xamarin.Forms.Dependency(typeof(EpilespyHelpApplication.Droid.Renderer.LoggingService))]
+
 namespace EpilespyHelpApplication.Droid.Renderer
 {
     public class LoggingService : ILoggingService
