@@ -53,6 +53,7 @@ public class StartTests
     [Fact]
     public void LogListsWhatTheAppLoggedNewestFirst()
     {
+        Phone.Shown.Clear();
         TheApp.Launch();
         TheApp.Click(AppResources.Appointment);
         TheApp.Click("+");
@@ -62,6 +63,7 @@ public class StartTests
 
         var entries = TheApp.Items<EpilespyHelpApplication.Dal.Entity.LogEntryEntity>();
         Assert.EndsWith(" AppointmentAddPage started", entries[0].LogMessage);
+        Assert.Contains(Phone.Shown, line => line.StartsWith("D/EpilepsyApp: ") && line.EndsWith(" AppointmentAddPage started"));
         Assert.Equal(entries.OrderByDescending(e => e.DateTime).Select(e => e.Id), entries.Select(e => e.Id));
     }
 
