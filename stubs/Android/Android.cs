@@ -38,6 +38,11 @@ namespace Android.Net
             _text = text;
         }
 
+        public string Path
+        {
+            get { return new System.Uri(_text).LocalPath; }
+        }
+
         public static Uri Parse(string uriString)
         {
             return new Uri(uriString);
@@ -179,6 +184,7 @@ namespace Android.Content
     public class Intent
     {
         public const string ActionCall = "android.intent.action.CALL";
+        public const string ActionPick = "android.intent.action.PICK";
 
         private readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
 
@@ -199,6 +205,14 @@ namespace Android.Content
         public Net.Uri Data { get; private set; }
 
         public string Package { get; private set; }
+
+        public string Type { get; private set; }
+
+        public Intent SetType(string type)
+        {
+            Type = type;
+            return this;
+        }
 
         public Intent SetData(Net.Uri data)
         {
@@ -273,9 +287,36 @@ namespace Android.App
         public static Context Context { get; internal set; }
     }
 
+    public enum Result
+    {
+        Canceled = 0,
+        Ok = -1
+    }
+
     public class Activity : Context
     {
+        public Intent Intent { get; internal set; }
+
         protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+        }
+
+        /// <summary>
+        /// The camera or the gallery hands back Phone.PickedFile soon after, or Canceled when none is set.
+        /// </summary>
+        public void StartActivityForResult(Intent intent, int requestCode)
+        {
+            var picked = Phone.PickedFile;
+            Phone.Show((intent.Type ?? "camera") + ": " + (picked ?? "canceled"));
+            Phone.Post(() => OnActivityResult(requestCode, picked == null ? Result.Canceled : Result.Ok,
+                picked == null ? null : new Intent(intent.Action).SetData(Net.Uri.Parse("file://" + picked))));
+        }
+
+        public void Finish()
         {
         }
 
@@ -496,6 +537,58 @@ namespace Android.App
         {
             Shown[id] = notification;
             Phone.Show("Notification " + id + ": " + notification.Title + " - " + notification.Text);
+        }
+    }
+}
+
+namespace Android.Locations
+{
+    public class Location
+    {
+        public double Latitude { get; set; }
+
+        public double Longitude { get; set; }
+    }
+
+    public class Criteria
+    {
+    }
+
+    public interface ILocationListener
+    {
+        void OnLocationChanged(Location location);
+    }
+
+    /// <summary>
+    /// Its one provider is on while Phone.Location holds the device's position.
+    /// </summary>
+    public class LocationManager
+    {
+        private readonly List<ILocationListener> _listeners = new List<ILocationListener>();
+
+        public string GetBestProvider(Criteria criteria, bool enabledOnly)
+        {
+            return Phone.Location == null ? null : "gps";
+        }
+
+        /// <summary>
+        /// The position arrives on the main thread soon after, never inside this call.
+        /// </summary>
+        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
+        {
+            _listeners.Add(listener);
+            Phone.Post(() =>
+            {
+                if (_listeners.Contains(listener) && Phone.Location != null)
+                {
+                    listener.OnLocationChanged(Phone.Location);
+                }
+            });
+        }
+
+        public void RemoveUpdates(ILocationListener listener)
+        {
+            _listeners.Remove(listener);
         }
     }
 }

@@ -18,7 +18,8 @@ public static class Phone
     private static readonly Dictionary<string, object> SystemServices = new Dictionary<string, object>
     {
         { Context.AlarmService, new AlarmManager() },
-        { Context.NotificationService, new NotificationManager() }
+        { Context.NotificationService, new NotificationManager() },
+        { Context.LocationService, new Android.Locations.LocationManager() }
     };
     private static int _startId;
 
@@ -28,6 +29,16 @@ public static class Phone
     public static List<string> Shown { get; } = new List<string>();
 
     public static Type LauncherType { get; private set; }
+
+    /// <summary>
+    /// The device's position; with none, no location provider is on.
+    /// </summary>
+    public static Android.Locations.Location Location { get; set; }
+
+    /// <summary>
+    /// The file that the camera or the gallery hands back; with none, the user cancels.
+    /// </summary>
+    public static string PickedFile { get; set; }
 
     public static AlarmManager AlarmManager
     {
@@ -76,6 +87,7 @@ public static class Phone
             return null;
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component);
+        activity.Intent = intent;
         activity.Create(bundle);
         return activity;
     }
