@@ -77,11 +77,13 @@ public class AlertAndUploadTests
         return upload;
     }
 
-    [Fact]
-    public void ImageIsUploadedListedShownAndDeleted()
+    [Theory]
+    [InlineData("SelectScanImage")]
+    [InlineData("TakeAPicture")]
+    public void ImageIsUploadedListedShownAndDeleted(string button)
     {
         var file = Path.GetTempFileName();
-        var upload = Upload(AppResources.SelectScanImage, file);
+        var upload = Upload(AppResources.ResourceManager.GetString(button), file);
 
         Assert.Equal("Image", upload.FileType);
         Assert.Equal(file, ((FileImageSource)TheApp.Find<Image>("imagefile").Source).File);

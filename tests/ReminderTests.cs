@@ -99,6 +99,12 @@ public class ReminderTests
     public void NewLaunchRebuildsTheRemindersOfSavedRows()
     {
         TheApp.Launch();
+        // An appointment with the medicine's id would take its alarm's place: both use the row id as request code.
+        var appointmentDb = new AppointmentDB();
+        foreach (var appointment in appointmentDb.GetAppointments())
+        {
+            appointmentDb.DeleteAppointment(appointment.Id);
+        }
         var medicine = new MedicineDetailsEntity { Name = "Lamotrigine", ReminderMinutes = 23 * 60 + 57, LastReminderFiredTicks = DateTime.Now.Ticks };
         new MedicineDb().AddMedicine(medicine);
         Assert.DoesNotContain(Phone.AlarmManager.Alarms, a => a.Operation.Intent.GetStringExtra("reminderType") == "Medicine" &&

@@ -57,13 +57,14 @@ public class StartTests
         TheApp.Launch();
         TheApp.Click(AppResources.Appointment);
         TheApp.Click("+");
-        TheApp.Launch();
+        TheApp.Screen.Navigation.PopToRootAsync();
 
         TheApp.Click("Log");
 
         var entries = TheApp.Items<EpilespyHelpApplication.Dal.Entity.LogEntryEntity>();
         Assert.EndsWith(" AppointmentAddPage started", entries[0].LogMessage);
         Assert.Contains(Phone.Shown, line => line.StartsWith("D/EpilepsyApp: ") && line.EndsWith(" AppointmentAddPage started"));
+        Assert.Contains(entries, e => e.LogMessage.EndsWith(" Method Enter - Initialize"));
         Assert.Equal(entries.OrderByDescending(e => e.DateTime).Select(e => e.Id), entries.Select(e => e.Id));
     }
 

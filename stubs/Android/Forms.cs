@@ -30,7 +30,6 @@ namespace Xamarin.Forms
         {
             Context = activity;
             Device.PlatformServices = new PlatformServices();
-            Device.Info = new PhoneDeviceInfo();
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
@@ -41,24 +40,6 @@ namespace Xamarin.Forms
             public override void Post(SendOrPostCallback d, object state)
             {
                 Phone.Post(() => d(state));
-            }
-        }
-
-        private class PhoneDeviceInfo : DeviceInfo
-        {
-            public override Size PixelScreenSize
-            {
-                get { return new Size(1080, 1920); }
-            }
-
-            public override Size ScaledScreenSize
-            {
-                get { return new Size(360, 640); }
-            }
-
-            public override double ScalingFactor
-            {
-                get { return 3; }
             }
         }
 

@@ -45,11 +45,6 @@ public static class Phone
         get { return (AlarmManager)SystemServices[Context.AlarmService]; }
     }
 
-    public static NotificationManager NotificationManager
-    {
-        get { return (NotificationManager)SystemServices[Context.NotificationService]; }
-    }
-
     internal static long ElapsedMilliseconds
     {
         get { return SinceBoot.ElapsedMilliseconds; }

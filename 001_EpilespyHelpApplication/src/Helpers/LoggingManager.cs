@@ -1,4 +1,5 @@
 using System;
+using Xamarin.Forms;
 
 namespace EpilespyHelpApplication.Helpers
 {
@@ -6,14 +7,17 @@ namespace EpilespyHelpApplication.Helpers
     {
         public static void Debug(string message)
         {
+            DependencyService.Get<ILoggingService>().Debug(message);
         }
 
         public static void Info(string message)
         {
+            DependencyService.Get<ILoggingService>().Info(message);
         }
 
         public static void Error(string message)
         {
+            DependencyService.Get<ILoggingService>().Error(message);
         }
 
         /// <summary>
