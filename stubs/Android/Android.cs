@@ -474,16 +474,17 @@ namespace Android.App
         /// </summary>
         public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation)
         {
+            var alarm = new Alarm { Type = type, TriggerAtMillis = triggerAtMillis, Operation = operation };
             lock (_alarms)
             {
                 _alarms.RemoveAll(a => a.Operation.Equals(operation));
-                _alarms.Add(new Alarm { Type = type, TriggerAtMillis = triggerAtMillis, Operation = operation });
+                _alarms.Add(alarm);
                 if (_timer == null)
                 {
                     _timer = new System.Threading.Timer(_ => PostDue(), null, 200, 1000);
                 }
             }
-            Phone.Show("Alarm set for " + _alarms[_alarms.Count - 1].TriggerTime + ": " + (operation.Intent.GetStringExtra("reminderType") ?? operation.Kind));
+            Phone.Show("Alarm set for " + alarm.TriggerTime + ": " + (operation.Intent.GetStringExtra("reminderType") ?? operation.Kind));
         }
 
         /// <summary>
