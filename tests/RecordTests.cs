@@ -11,7 +11,7 @@ using Xunit;
 
 public class RecordTests
 {
-    private static void AddMedicine(string name, string notes, TimeSpan time)
+    internal static void AddMedicine(string name, string notes, TimeSpan time)
     {
         TheApp.Click("+");
         TheApp.Find<Entry>("name").Text = name;

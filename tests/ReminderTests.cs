@@ -27,13 +27,7 @@ public class ReminderTests
     {
         TheApp.Launch();
         TheApp.Click(AppResources.MyMedication);
-        TheApp.Click("+");
-        TheApp.Find<Entry>("name").Text = name;
-        TheApp.Find<Entry>("size").Text = "500 mg";
-        TheApp.Find<Entry>("frequency").Text = "Daily";
-        TheApp.Find<Entry>("notes").Text = name + " with water";
-        TheApp.Find<TimePicker>("StartTime").Time = time;
-        TheApp.Click(AppResources.Save);
+        RecordTests.AddMedicine(name, name + " with water", time);
         return TheApp.Items<MedicineDetailsEntity>()[0];
     }
 

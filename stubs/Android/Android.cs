@@ -177,7 +177,7 @@ namespace Android.Content
         /// </summary>
         public void StartActivity(Intent intent)
         {
-            Phone.StartActivity(intent, null);
+            Phone.StartActivity(intent);
         }
     }
 
@@ -419,7 +419,7 @@ namespace Android.App
             }
             else
             {
-                Phone.StartActivity(Intent, null);
+                Phone.StartActivity(Intent);
             }
         }
     }

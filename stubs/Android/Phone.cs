@@ -63,28 +63,27 @@ public static class Phone
     /// Launches the app as the device does: the activity whose [Activity] says MainLauncher = true is created on
     /// the calling thread, which becomes the main thread.
     /// </summary>
-    public static Activity Launch(string assemblyName)
+    public static void Launch(string assemblyName)
     {
         LauncherType = Assembly.Load(assemblyName).GetTypes()
             .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
         Application.Context = new Application();
-        return StartActivity(new Intent(Application.Context, LauncherType), null);
+        StartActivity(new Intent(Application.Context, LauncherType));
     }
 
     /// <summary>
     /// Places a call for ActionCall, or creates the app's activity that the intent names.
     /// </summary>
-    internal static Activity StartActivity(Intent intent, Android.OS.Bundle bundle)
+    internal static void StartActivity(Intent intent)
     {
         if (intent.Action == Intent.ActionCall)
         {
             Show("Calling " + intent.Data.ToString().Replace("tel:", ""));
-            return null;
+            return;
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component);
         activity.Intent = intent;
-        activity.Create(bundle);
-        return activity;
+        activity.Create(null);
     }
 
     /// <summary>
