@@ -93,20 +93,32 @@ public class ReminderTests
     public void NewLaunchRebuildsTheRemindersOfSavedRows()
     {
         TheApp.Launch();
-        // An appointment with the medicine's id would take its alarm's place: both use the row id as request code.
-        var appointmentDb = new AppointmentDB();
-        foreach (var appointment in appointmentDb.GetAppointments())
+        // Adds rows until a medicine and an appointment have the same row id.
+        var medicine = new MedicineDetailsEntity();
+        var appointment = new AppointmentEntity();
+        while (medicine.Id == 0 || medicine.Id != appointment.Id)
         {
-            appointmentDb.DeleteAppointment(appointment.Id);
+            if (medicine.Id <= appointment.Id)
+            {
+                new MedicineDb().AddMedicine(medicine = new MedicineDetailsEntity { Name = "Lamotrigine", Notes = "Morning, with food",
+                                                                                    ReminderMinutes = 23 * 60 + 57, LastReminderFiredTicks = DateTime.Now.Ticks });
+            }
+            else
+            {
+                new AppointmentDB().AddAppointment(appointment = new AppointmentEntity { Name = "Dr Iyer", ReminderMinutes = 16 * 60, ReminderTime = "16:00",
+                                                                                         AppointmentDate = DateTime.Today.AddDays(2).ToString("dd-MMM-yyyy") });
+            }
         }
-        var medicine = new MedicineDetailsEntity { Name = "Lamotrigine", ReminderMinutes = 23 * 60 + 57, LastReminderFiredTicks = DateTime.Now.Ticks };
-        new MedicineDb().AddMedicine(medicine);
         Assert.DoesNotContain(Phone.AlarmManager.Alarms, a => a.Operation.Intent.GetStringExtra("reminderType") == "Medicine" &&
                                                                a.Operation.Intent.GetIntExtra("alarmId", 0) == medicine.Id);
 
         TheApp.Launch();
 
         Assert.Equal(DateTime.Today.AddDays(1).AddMinutes(23 * 60 + 57), AlarmFor("Medicine", medicine.Id).TriggerTime);
+        Phone.AlarmManager.Deliver(AlarmFor("Medicine", medicine.Id));
+        Phone.AlarmManager.Deliver(AlarmFor("Appointment", appointment.Id));
+        Assert.True(TheApp.WasShown("Notification " + medicine.Id + ": Lamotrigine - Morning, with food"));
+        Assert.True(TheApp.WasShown("Notification " + appointment.Id + ": Dr Iyer - " + appointment.AppointmentDate + " 16:00"));
     }
 
     [Fact]

@@ -208,6 +208,12 @@ namespace Android.Content
 
         public string Type { get; private set; }
 
+        public Intent SetAction(string action)
+        {
+            Action = action;
+            return this;
+        }
+
         public Intent SetType(string type)
         {
             Type = type;

@@ -73,6 +73,7 @@ namespace EpilespyHelpApplication.Droid
             var utcAlarmTimeInMillis = ((medDate.AddSeconds(-epochDifference)).Ticks) / TimeSpan.TicksPerMillisecond;
 
             var alarmIntent = new Intent(context, typeof(AlarmReceiver));
+            alarmIntent.SetAction(reminderType);
             alarmIntent.PutExtra("reminderType", reminderType);
             alarmIntent.PutExtra("ticks", ticks);
             alarmIntent.PutExtra("alarmId", alarmId);
