@@ -100,8 +100,7 @@ public class RecordTests
         var appointment = TheApp.Items<AppointmentEntity>()[0];
         Assert.Equal("Dr Rao", appointment.Name);
         Assert.Equal("10:30", appointment.ReminderTime);
-        var alarm = Phone.AlarmManager.Alarms.Single(a => a.Operation.Intent.GetStringExtra("reminderType") == "Appointment" &&
-                                                          a.Operation.Intent.GetIntExtra("alarmId", 0) == appointment.Id);
+        var alarm = ReminderTests.AlarmFor("Appointment", appointment.Id);
         Assert.Equal(day.AddHours(7).AddMinutes(30), alarm.TriggerTime);
 
         TheApp.Select(appointment);

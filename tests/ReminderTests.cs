@@ -9,10 +9,14 @@ using Xunit;
 
 public class ReminderTests
 {
-    private static Alarm AlarmFor(string reminderType, int id)
+    private static bool IsAlarmFor(Alarm alarm, string reminderType, int id)
     {
-        return Phone.AlarmManager.Alarms.Single(a => a.Operation.Intent.GetStringExtra("reminderType") == reminderType &&
-                                                     a.Operation.Intent.GetIntExtra("alarmId", 0) == id);
+        return alarm.Operation.Intent.GetStringExtra("reminderType") == reminderType && alarm.Operation.Intent.GetIntExtra("alarmId", 0) == id;
+    }
+
+    internal static Alarm AlarmFor(string reminderType, int id)
+    {
+        return Phone.AlarmManager.Alarms.Single(a => IsAlarmFor(a, reminderType, id));
     }
 
     private static int Notifications(string title)
@@ -109,8 +113,7 @@ public class ReminderTests
                                                                                          AppointmentDate = DateTime.Today.AddDays(2).ToString("dd-MMM-yyyy") });
             }
         }
-        Assert.DoesNotContain(Phone.AlarmManager.Alarms, a => a.Operation.Intent.GetStringExtra("reminderType") == "Medicine" &&
-                                                               a.Operation.Intent.GetIntExtra("alarmId", 0) == medicine.Id);
+        Assert.DoesNotContain(Phone.AlarmManager.Alarms, a => IsAlarmFor(a, "Medicine", medicine.Id));
 
         TheApp.Launch();
 
