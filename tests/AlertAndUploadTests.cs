@@ -61,6 +61,17 @@ public class AlertAndUploadTests
         Assert.DoesNotContain(Phone.Shown, line => line.StartsWith("SMS") || line.StartsWith("Calling"));
     }
 
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AlertThatCannotBeSentIsShown(bool withPosition)
+    {
+        SendAlert("", withPosition ? new Location { Latitude = 16.3, Longitude = 80.45 } : null);
+        Phone.Location = null;
+
+        Assert.Contains("Dialog Sorry...: The alert could not be sent. Invalid destinationAddress", Phone.Shown);
+    }
+
     private static UploadEntity Upload(string button, string file)
     {
         TheApp.Launch();
@@ -105,7 +116,7 @@ public class AlertAndUploadTests
     }
 
     [Fact]
-    public void CanceledVideoChoiceIsShown()
+    public void CanceledVideoChoiceIsShownAndNothingCanBeSaved()
     {
         TheApp.Launch();
         TheApp.Click(AppResources.UploadSeizures);
@@ -115,5 +126,9 @@ public class AlertAndUploadTests
         TheApp.Click(AppResources.SelectVideo);
 
         Assert.Contains("Selecting video canceled", TheApp.Texts);
+        TheApp.Click(AppResources.Save);
+
+        Assert.IsType<UploadMediaPage>(TheApp.Screen);
+        Assert.Contains("No image or video was selected", TheApp.Texts);
     }
 }

@@ -698,8 +698,15 @@ namespace Android.Telephony
     {
         public static SmsManager Default { get; } = new SmsManager();
 
+        /// <summary>
+        /// Refuses an empty address, as Android does.
+        /// </summary>
         public void SendTextMessage(string destinationAddress, string scAddress, string text, PendingIntent sentIntent, PendingIntent deliveryIntent)
         {
+            if (string.IsNullOrEmpty(destinationAddress))
+            {
+                throw new ArgumentException("Invalid destinationAddress");
+            }
             Phone.Show("SMS to " + destinationAddress + ": " + text);
         }
     }

@@ -24,6 +24,12 @@ namespace Xamarin.Forms
 
     public static class Forms
     {
+        static Forms()
+        {
+            MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Forms), Page.AlertSignalName,
+                (page, alert) => Phone.Show("Dialog " + alert.Title + ": " + alert.Message));
+        }
+
         public static Android.Content.Context Context { get; private set; }
 
         public static void Init(Android.Content.Context activity, Bundle bundle)
@@ -197,7 +203,8 @@ namespace Xamarin.Forms.Platform.Android
         public static int TabLayoutResource { get; set; }
 
         /// <summary>
-        /// Shows the app's MainPage, and each page that comes on screen after it, with the renderers of its views.
+        /// Shows the app's MainPage, and each page that comes on screen after it, with the renderers of its views. A
+        /// page on screen is platform-enabled, so that its dialogs are shown.
         /// </summary>
         protected void LoadApplication(Application application)
         {
@@ -219,6 +226,7 @@ namespace Xamarin.Forms.Platform.Android
         private static void ShowPage(Page page)
         {
             Phone.Show("Screen: " + page.Title);
+            ((IVisualElementController)page).IsPlatformEnabled = true;
             foreach (var view in page.Descendants().OfType<View>())
             {
                 var rendererType = Registrar.Registered.GetHandlerTypeForObject(view);

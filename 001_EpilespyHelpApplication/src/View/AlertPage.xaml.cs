@@ -49,9 +49,9 @@ namespace EpilespyHelpApplication.View
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                DisplayAlert("Sorry...", "The alert could not be sent. " + ex.Message, "OK");
             }
         }
 
@@ -72,9 +72,16 @@ namespace EpilespyHelpApplication.View
         {
             var calendarService = DependencyService.Get<ICalendarService>();
             string message = "I am going to have a seizure. Please help. My current address is "+ e.lat + ", " + e.lng;
-            calendarService.SendMessage(number.Text, message);
             DependencyService.Get<IMyLocation>().locationObtained -= LocationService_locationObtained;
-            calendarService.DialANumber(number.Text);
+            try
+            {
+                calendarService.SendMessage(number.Text, message);
+                calendarService.DialANumber(number.Text);
+            }
+            catch (Exception ex)
+            {
+                DisplayAlert("Sorry...", "The alert could not be sent. " + ex.Message, "OK");
+            }
         }
     }
 

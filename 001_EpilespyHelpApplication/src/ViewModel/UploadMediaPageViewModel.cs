@@ -84,6 +84,11 @@ namespace EpilespyHelpApplication.ViewModel
 		}
 		private async Task SaveOnClickedClick()
 		{
+			if (_mediaFile == null)
+			{
+				Status = "No image or video was selected";
+				return;
+			}
 			var uploadEntity = new UploadEntity();
 			var uploadDb = new UploadDb();
 			uploadEntity.CreatedDateTime = SelectedDate;
@@ -192,7 +197,7 @@ namespace EpilespyHelpApplication.ViewModel
                 _mediaFile = mediaFile;
                 _currentSelection = "Video";
                 VideoInfo = mediaFile != null ? "Video uploaded successfully and available from the list." : "No video was selected";
-	            _fileName = Path.GetFileName(_mediaFile.Path);
+	            _fileName = Path.GetFileName(_mediaFile?.Path);
 			
 			}
 			catch (Exception ex)
