@@ -45,7 +45,7 @@ namespace SQLite.Net.Platform.XamarinAndroid
 
 namespace SQLite.Net
 {
-    public class SQLiteConnection
+    public class SQLiteConnection : IDisposable
     {
         private readonly SqliteConnection _connection;
 
@@ -53,6 +53,11 @@ namespace SQLite.Net
         {
             _connection = new SqliteConnection("Data Source=" + databasePath);
             _connection.Open();
+        }
+
+        public void Dispose()
+        {
+            _connection.Dispose();
         }
 
         public int CreateTable<T>(CreateFlags createFlags = CreateFlags.None)

@@ -26,14 +26,16 @@ namespace EpilespyHelpApplication.Droid
             // The file name must match the database the reminders were saved to, or no row will
             // match.
             var muliSqliteFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "MedicalDbSQLiteV5.db3");
-            SQLiteConnection conn = new SQLiteConnection(new SQLitePlatformAndroid(), muliSqliteFilePath);
-            if (reminderType == "Medicine")
+            using (SQLiteConnection conn = new SQLiteConnection(new SQLitePlatformAndroid(), muliSqliteFilePath))
             {
-                RemindMedicineReminder(context, conn, alarmId, noOfMinutes);
-            }
-            if (reminderType == "Appointment")
-            {
-                RemindAppointmentReminder(context, conn, alarmId, ticks);
+                if (reminderType == "Medicine")
+                {
+                    RemindMedicineReminder(context, conn, alarmId, noOfMinutes);
+                }
+                if (reminderType == "Appointment")
+                {
+                    RemindAppointmentReminder(context, conn, alarmId, ticks);
+                }
             }
         }
 

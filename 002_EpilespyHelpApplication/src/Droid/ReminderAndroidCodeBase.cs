@@ -15,10 +15,12 @@ namespace EpilespyHelpApplication.Droid
         public void CreateAllReminders(Context context)
         {
             var path = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), "MedicalDbSQLiteV5.db3");
-            var sqLiteConnection = new SQLiteConnection(new SQLitePlatformAndroid(), path);
-            sqLiteConnection.CreateTable<MedicineDetailsEntity>();
-            sqLiteConnection.CreateTable<AppointmentEntity>();
-            CreateAllReminders(context, sqLiteConnection);
+            using (var sqLiteConnection = new SQLiteConnection(new SQLitePlatformAndroid(), path))
+            {
+                sqLiteConnection.CreateTable<MedicineDetailsEntity>();
+                sqLiteConnection.CreateTable<AppointmentEntity>();
+                CreateAllReminders(context, sqLiteConnection);
+            }
         }
 
         private void CreateAllReminders(Context context, SQLiteConnection conn)
