@@ -25,8 +25,8 @@ namespace EpilespyHelpApplication.Droid
             var ticks = intent.GetLongExtra("ticks", 0);
             // The file name must match the database the reminders were saved to, or no row will
             // match.
-            var muliSqliteFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "MedicalDbSQLiteV5.db3");
-            using (SQLiteConnection conn = new SQLiteConnection(new SQLitePlatformAndroid(), muliSqliteFilePath))
+            var sqliteFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "MedicalDbSQLiteV5.db3");
+            using (SQLiteConnection conn = new SQLiteConnection(new SQLitePlatformAndroid(), sqliteFilePath))
             {
                 if (reminderType == "Medicine")
                 {
@@ -123,8 +123,8 @@ namespace EpilespyHelpApplication.Droid
 
                 // Sets the same reminder again for tomorrow at midnight plus noOfMinutes. For
                 // example, 510 gives 08:30.
-                ReminderAndroidCodeBase reminderAdroidCodeBase = new ReminderAndroidCodeBase();
-                reminderAdroidCodeBase.Remind(context,DateTime.Today.AddDays(1).AddMinutes(noOfMinutes), "Medicine",
+                ReminderAndroidCodeBase reminderAndroidCodeBase = new ReminderAndroidCodeBase();
+                reminderAndroidCodeBase.Remind(context,DateTime.Today.AddDays(1).AddMinutes(noOfMinutes), "Medicine",
                                   alarmId, noOfMinutes, 0);
             }
         }

@@ -38,10 +38,10 @@ namespace EpilespyHelpApplication.Droid
         public override void OnTaskRemoved(Intent rootIntent)
         {
             Log.Debug("EpilepsyApp",DateTime.Now.ToLocalTime() + " EpilepsyService OnTaskRemoved received..");
-            Intent resstartintent = new Intent(this,typeof(EpilepsyService));
-            resstartintent.SetPackage(this.PackageName);
+            Intent restartIntent = new Intent(this,typeof(EpilepsyService));
+            restartIntent.SetPackage(this.PackageName);
             // Request code 1 with OneShot. The intent is usable once, for the restart below.
-            PendingIntent pIntent = PendingIntent.GetService(this, 1, resstartintent, PendingIntentFlags.OneShot);
+            PendingIntent pIntent = PendingIntent.GetService(this, 1, restartIntent, PendingIntentFlags.OneShot);
             AlarmManager alarm = (AlarmManager)GetSystemService(Context.AlarmService);
             // The wakeup alarm fires one second after the app's task is removed, even if the
             // device is asleep, and starts the service again.

@@ -10,19 +10,19 @@ namespace EpilespyHelpApplication
     {
         public void CreateReminder(MedicineDetailsEntity medicine)
         {
-            DateTime dt = DateTime.Today.AddMinutes(medicine.ReminderMinutes);
+            DateTime reminderTime = DateTime.Today.AddMinutes(medicine.ReminderMinutes);
             if (medicine.ReminderMinutes < DateTime.Now.Hour*60 + DateTime.Now.Minute)
             {
-                dt = dt.AddDays(1);
+                reminderTime = reminderTime.AddDays(1);
             }
-            DependencyService.Get<ICalendarService>().Remind(dt, "Medicine", medicine.Id, medicine.ReminderMinutes, 0);
+            DependencyService.Get<ICalendarService>().Remind(reminderTime, "Medicine", medicine.Id, medicine.ReminderMinutes, 0);
         }
         public void CreateReminder(AppointmentEntity appointment)
         {
-            DateTime dt = DateTime.Parse(appointment.AppointmentDate);
-            DateTime dt1 = dt.AddMinutes(appointment.ReminderMinutes);
-            dt1 = dt1.AddHours(-3);
-            DependencyService.Get<ICalendarService>().Remind(dt1, "Appointment", appointment.Id, appointment.ReminderMinutes, dt1.Ticks);
+            DateTime appointmentDate = DateTime.Parse(appointment.AppointmentDate);
+            DateTime reminderTime = appointmentDate.AddMinutes(appointment.ReminderMinutes);
+            reminderTime = reminderTime.AddHours(-3);
+            DependencyService.Get<ICalendarService>().Remind(reminderTime, "Appointment", appointment.Id, appointment.ReminderMinutes, reminderTime.Ticks);
         }
 
     }

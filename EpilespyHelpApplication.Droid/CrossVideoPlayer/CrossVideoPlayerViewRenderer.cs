@@ -27,15 +27,15 @@ namespace EpilespyHelpApplication.Droid.CrossVideoPlayer
 			    // is 360, and a scale of 1.5 gives 240.
 			    view.HeightRequest = metrics.WidthPixels/metrics.Density/view.VideoScale;
 
-				var _videoView = new VideoView(Context);
+				var videoView = new VideoView(Context);
 				var uri = Android.Net.Uri.Parse(view.VideoSource);
-				_videoView.SetVideoURI(uri);
+				videoView.SetVideoURI(uri);
                 
 				var mediaController = new MediaController(Context);
-				mediaController.SetAnchorView(_videoView);
-				_videoView.SetMediaController(mediaController);
-				_videoView.Start();
-				SetNativeControl(_videoView);
+				mediaController.SetAnchorView(videoView);
+				videoView.SetMediaController(mediaController);
+				videoView.Start();
+				SetNativeControl(videoView);
 			}
 		} 
 	}

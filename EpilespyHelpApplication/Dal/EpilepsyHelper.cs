@@ -10,7 +10,7 @@ namespace EpilespyHelpApplication.Dal
         /// Leaves the given page as the only page. For example, [A,B,C] becomes [P,A,B,C] after the
         /// insert, and then [P]. The stack must not be empty.
         /// </summary>
-        public static void ClearStackPanelAndNavigateFrist(
+        public static void ClearStackPanelAndNavigateFirst(
          Page firstPageToNavigate, INavigation  navigation)
         {   
             navigation.InsertPageBefore(firstPageToNavigate, navigation.NavigationStack[0]);

@@ -39,7 +39,7 @@ namespace EpilespyHelpApplication.Dal
               HorizontalOptions = LayoutOptions.FillAndExpand,
           };
 
-          var label3 = new Label
+          var lblDottedLine = new Label
           {
               Text = "..................",
               HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -55,7 +55,7 @@ namespace EpilespyHelpApplication.Dal
               HorizontalOptions = LayoutOptions.FillAndExpand,
               Children = {
                 lblDate,
-                label3,
+                lblDottedLine,
                 lblProgress,
             }
           };

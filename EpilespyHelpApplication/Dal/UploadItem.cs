@@ -39,7 +39,7 @@ namespace EpilespyHelpApplication.Dal
 
             lblDate.SetBinding(Label.TextProperty, "CreatedDateTime");
 
-            var caption1 = new Label
+            var lblFileNameCaption = new Label
             {
                 Text = "File name"
             };
@@ -50,7 +50,7 @@ namespace EpilespyHelpApplication.Dal
                 Orientation = StackOrientation.Vertical,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Children = {
-                caption1,
+                lblFileNameCaption,
                 lblFileName,
                 lblDate,
             }

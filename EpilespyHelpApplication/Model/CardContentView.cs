@@ -10,13 +10,13 @@ namespace EpilespyHelpApplication.Model
     {
         public static readonly BindableProperty CornerRadiusProperty =
             BindableProperty.Create<CardContentView, float>(
-                p => p.CornderRadius, 3f, BindingMode.OneWay);
+                p => p.CornerRadius, 3f, BindingMode.OneWay);
 
         public static readonly BindableProperty BackgroundColorProperty =
             BindableProperty.Create<CardContentView, Color>(
                 p => p.BackgroundColor, Color.White, BindingMode.OneWay);
 
-        public float CornderRadius
+        public float CornerRadius
         {
             get { return (float)GetValue(CornerRadiusProperty); }
             set { SetValue(CornerRadiusProperty, value); }

@@ -12,12 +12,12 @@ namespace EpilespyHelpApplication.ViewModel
     {
         public MenuPageViewModel()
         {
-            SaveLanagugeCommand = new AsyncRelayCommand(SaveLanguageCommandHandler);
+            SaveLanguageCommand = new AsyncRelayCommand(SaveLanguageCommandHandler);
             Initialize();
             LanguageText = AppResources.SelectLanguage;
         }
 
-        public AsyncRelayCommand SaveLanagugeCommand { get; private set; }
+        public AsyncRelayCommand SaveLanguageCommand { get; private set; }
         public int LanguagePicker
         {
             get { return _index; }

@@ -19,9 +19,9 @@ namespace EpilespyHelpApplication.View.AppointmentTrack
             ListView.ItemSelected += async (sender, e) =>
             {
                 if (e.SelectedItem == null) { return; }
-                var results = (AppointmentEntity)e.SelectedItem;
-                var page = (new AppointmentDeletePage { BindingContext = results });
-                page.BindData(results);
+                var appointment = (AppointmentEntity)e.SelectedItem;
+                var page = new AppointmentDeletePage { BindingContext = appointment };
+                page.BindData(appointment);
                 await Navigation.PushAsync(page);
                 ((ListView)sender).SelectedItem = null;
             };

@@ -16,21 +16,21 @@ namespace EpilespyHelpApplication.View.SeizuresDiary
 			this.InitializeComponent();
 			var seizuresdb = new SeizuresDb();
 			Title = AppResources.SeizureList;
-            IEnumerable<SeizuresDetailEntity> seizure = seizuresdb.GetSeizures().OrderByDescending(x => x.Id);
-            ListView.ItemsSource = seizure.ToList();
+            IEnumerable<SeizuresDetailEntity> seizures = seizuresdb.GetSeizures().OrderByDescending(x => x.Id);
+            ListView.ItemsSource = seizures.ToList();
             
 
 			ListView.ItemSelected += async (sender, e) =>
 				{
 					if (e.SelectedItem == null)
 						return;
-					var values = (SeizuresDetailEntity)e.SelectedItem;
+					var seizure = (SeizuresDetailEntity)e.SelectedItem;
 					var page = new SeizuresDiaryDetailPage()
 						{
-							BindingContext = values
+							BindingContext = seizure
 						};
 
-					page.BindData(values);
+					page.BindData(seizure);
 					await Navigation.PushAsync(page);
 					((ListView)sender).SelectedItem = null;
 				};

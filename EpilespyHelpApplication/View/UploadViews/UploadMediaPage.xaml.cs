@@ -15,15 +15,15 @@ namespace EpilespyHelpApplication.View.UploadViews
       this.InitializeComponent();
       this.Title = AppResources.Upload;
       this.BindingContext = new UploadMediaPageViewModel();      
-      var datepicker = (UploadMediaPageViewModel)this.BindingContext;
-      datepicker.SelectedDate = DateTime.Today.ToString("dd-MMM-yyyy");
+      var viewModel = (UploadMediaPageViewModel)this.BindingContext;
+      viewModel.SelectedDate = DateTime.Today.ToString("dd-MMM-yyyy");
     }
 
     private void DateSelected(object sender, DateChangedEventArgs e)
     {
       datepicker.Focus();
-      var date = (UploadMediaPageViewModel)this.BindingContext;
-      date.SelectedDate = datepicker.Date.ToString("dd-MMM-yyyy");
+      var viewModel = (UploadMediaPageViewModel)this.BindingContext;
+      viewModel.SelectedDate = datepicker.Date.ToString("dd-MMM-yyyy");
     }
 
     private void SacnImagebutton(object sender, EventArgs e)

@@ -22,13 +22,13 @@ namespace EpilespyHelpApplication.View.UploadViews
 			{
 				if (e.SelectedItem == null)
 					return;
-				var values = (UploadEntity)e.SelectedItem;
+				var upload = (UploadEntity)e.SelectedItem;
 				var page = new UploadViewOrDeletePage
 				{
-					BindingContext = values,
-					UploadedEntity = values
+					BindingContext = upload,
+					UploadedEntity = upload
 				};
-                switch (values.FileType)
+                switch (upload.FileType)
                 {
                     case "Image":
 						page.ShowImage();
