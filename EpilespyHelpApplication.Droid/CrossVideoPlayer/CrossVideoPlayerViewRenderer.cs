@@ -12,7 +12,7 @@ namespace EpilespyHelpApplication.Droid.CrossVideoPlayer
 {
 	public class CrossVideoPlayerViewRenderer : ViewRenderer
 	{
-		public static new void Init() { }
+		public static void Init() { }
 
 		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.View> e)
 		{

@@ -17,10 +17,7 @@ namespace EpilespyHelpApplication.Droid.Dependencies {
 			var sqliteFilename = "MedicalDbSQLiteV5.db3";
 			string documentsPath = System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal); // Documents folder
 			var path = Path.Combine(documentsPath, sqliteFilename);
-			// Create the connection
-            var conn = new SQLiteConnection(new SQLitePlatformAndroid(), path , storeDateTimeAsTicks: true);
-			// Return the database connection 
-			return conn;
+            return new SQLiteConnection(new SQLitePlatformAndroid(), path , storeDateTimeAsTicks: true);
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace EpilespyHelpApplication.Dal
 
         static bool TableExists(String tableName, SQLiteConnection connection)
         {
-            int records = Convert.ToInt32(connection.CreateCommand("SELECT COUNT(*) AS QtRecords FROM sqlite_master WHERE type = 'table' AND name = ?", tableName).ExecuteScalar<int>());
+            int records = connection.CreateCommand("SELECT COUNT(*) AS QtRecords FROM sqlite_master WHERE type = 'table' AND name = ?", tableName).ExecuteScalar<int>();
             if (records == 0)
             {
                 return false;

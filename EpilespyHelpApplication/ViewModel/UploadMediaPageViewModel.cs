@@ -136,7 +136,7 @@ namespace EpilespyHelpApplication.ViewModel
 
             ImageSource = null;
 
-            MediaFile x = await _mediaPicker.TakePhotoAsync(new CameraMediaStorageOptions
+            return await _mediaPicker.TakePhotoAsync(new CameraMediaStorageOptions
             {
                 DefaultCamera = CameraDevice.Front,
                 MaxPixelDimension = 400
@@ -159,8 +159,6 @@ namespace EpilespyHelpApplication.ViewModel
                 }
                 return null;
             }, _scheduler);
-
-            return x;
         }
 
         private async Task SelectPicture()

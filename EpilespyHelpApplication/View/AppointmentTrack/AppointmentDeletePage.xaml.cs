@@ -21,16 +21,14 @@ namespace EpilespyHelpApplication.View.AppointmentTrack
         {
             try
             {
-                int i = Convert.ToInt32(idEntry.Text);
-                _appointmentdb.DeleteAppointment(i);
+                _appointmentdb.DeleteAppointment(Convert.ToInt32(idEntry.Text));
                 DisplayAlert("Alert", "Appointment deleted succesfully.", "OK");
                 EpilepsyHelper.ClearStackPanelAndNavigateSecond(new AppointmentListPage(), Navigation);
 
             }
             catch (Exception ex)
             {
-                var exception = ex.ToString();
-                DisplayAlert("Sorry...", "Something went wrong. Try after sometime." + exception, "OK");
+                DisplayAlert("Sorry...", "Something went wrong. Try after sometime." + ex, "OK");
             }
         }
 

@@ -20,8 +20,7 @@ namespace EpilespyHelpApplication.View.MyHistory
         {
             try
             {
-                var temp = Convert.ToInt32(idEntry.Text);
-                _historydb.DeleteHistory(temp);
+                _historydb.DeleteHistory(Convert.ToInt32(idEntry.Text));
                 DisplayAlert("Alert", "History deleted succesfully.", "OK");
                 EpilepsyHelper.ClearStackPanelAndNavigateSecond(new MyHistoryListPage(), Navigation);
             }

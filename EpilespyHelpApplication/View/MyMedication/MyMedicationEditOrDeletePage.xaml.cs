@@ -49,8 +49,7 @@ namespace EpilespyHelpApplication.View.MyMedication
         {
 			try
 			{
-                var temp = Convert.ToInt32(idEntry.Text);
-				_medicinedb.DeleteMedicine(temp);
+				_medicinedb.DeleteMedicine(Convert.ToInt32(idEntry.Text));
                 DisplayAlert("Success", "Medication deleted succesfully.", "OK");
                 EpilepsyHelper.ClearStackPanelAndNavigateSecond(new MyMedicationListPage(), Navigation); 
 			}
@@ -63,8 +62,7 @@ namespace EpilespyHelpApplication.View.MyMedication
 
         void UpdateData(string medicineId ,string name, string size, string frequency, string note)
         {
-			var temp = Convert.ToInt32(medicineId);
-        	_medicine.Id = temp;
+        	_medicine.Id = Convert.ToInt32(medicineId);
             _medicine.Name = name;
             _medicine.Size = size;
             _medicine.Frequency = frequency;

@@ -39,8 +39,7 @@ namespace EpilespyHelpApplication.View.UploadViews
       }
       catch (Exception ex)
       {
-        var toastext = ex.ToString();
-        DisplayAlert("Sorry...", "Something went wrong. Try after sometime." + toastext, "OK");
+        DisplayAlert("Sorry...", "Something went wrong. Try after sometime." + ex, "OK");
       }
     }
 
